@@ -1,0 +1,75 @@
+using System;
+using System.Configuration;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace TF2Stats.Tests
+{
+	/// <summary>
+	/// Opens the real form as the program does, and reaches its private members by reflection.
+	/// </summary>
+	internal sealed class FormHarness : IDisposable
+	{
+		public readonly frmTF2Stats Form;
+
+		/// <summary>
+		/// The program's Settings.Default, which the form reads at start and writes as it goes.
+		/// </summary>
+		public static readonly ApplicationSettingsBase Settings;
+
+		static FormHarness()
+		{
+			// Keep the test run out of the user's own settings.
+			string data = Path.Combine(Path.GetTempPath(), "TF2Stats.Tests");
+			Environment.SetEnvironmentVariable("XDG_DATA_HOME", data);
+			Settings = (ApplicationSettingsBase)typeof(frmTF2Stats).Assembly.GetType("TF2Stats.Properties.Settings")
+				.GetProperty("Default").GetValue(null);
+		}
+
+		public FormHarness(bool resetSettings = true)
+		{
+			if (resetSettings)
+			{
+				Settings.Reset();
+			}
+			Form = new frmTF2Stats();
+			Form.Show();
+			Application.DoEvents();
+		}
+
+		public T Get<T>(string name)
+		{
+			return (T)typeof(frmTF2Stats).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
+		}
+
+		public object Call(string name, params object[] args)
+		{
+			return typeof(frmTF2Stats).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, args);
+		}
+
+		public string Status
+		{
+			get { return Get<ToolStripStatusLabel>("toolStripStatusLabel").Text; }
+		}
+
+		/// <summary>
+		/// Each item of a list view as its cells joined by "|".
+		/// </summary>
+		public string[] Rows(string listView)
+		{
+			return Get<ListView>(listView).Items.Cast<ListViewItem>()
+				.Select(i => string.Join("|", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text)))
+				.ToArray();
+		}
+
+		public void Dispose()
+		{
+			Form.Dispose();
+		}
+	}
+}
