@@ -733,7 +733,7 @@ namespace TF2Stats
 										// at the same position has the same label. If the
 										// attributes are listed in a different order, the cell
 										// stays empty.
-										if (index < listViewStats.Items.Count)
+										if (index + 1 < listViewStats.Items.Count)
 										{
 											// The group started one item after the stored count.
 											ListViewItem lItem = listViewStats.Items[index + 1];

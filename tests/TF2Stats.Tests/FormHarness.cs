@@ -72,4 +72,36 @@ namespace TF2Stats.Tests
 			Form.Dispose();
 		}
 	}
+
+	/// <summary>
+	/// Writes small stats files in the layout the form reads.
+	/// </summary>
+	internal static class StatsFile
+	{
+		/// <summary>
+		/// One class element: its name line and an "accumulated" and a "max" block, each block
+		/// given as "iName=value" pairs split by commas.
+		/// </summary>
+		public static string Class(string name, string accumulated, string max)
+		{
+			return "{\n\"classname\" \"string\" \"" + name + "\"\n" + Block("accumulated", accumulated) + Block("max", max) + "}";
+		}
+
+		private static string Block(string type, string values)
+		{
+			return "\"" + type + "\" \"RoundStats_t\"\n{\n"
+				+ string.Concat(values.Split(',').Select(v => "\"" + v.Replace("=", "\" \"int\" \"") + "\"\n")) + "}\n";
+		}
+
+		/// <summary>
+		/// A file of the given class elements, in a "[" list closed by "]" and the root's "}".
+		/// </summary>
+		public static string Write(params string[] classes)
+		{
+			string path = Path.Combine(Path.GetTempPath(), "TF2Stats.Tests", Guid.NewGuid() + ".dmx");
+			Directory.CreateDirectory(Path.GetDirectoryName(path));
+			File.WriteAllText(path, "[\n" + string.Join(",\n", classes) + "\n]\n}\n");
+			return path;
+		}
+	}
 }

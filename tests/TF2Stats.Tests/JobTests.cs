@@ -17,5 +17,20 @@ namespace TF2Stats.Tests
 				Assert.False(h.Get<ToolStripButton>("toolStripButtonReLoad").Enabled);
 			}
 		}
+
+		[Fact]
+		public void ClassViewLoadsALaterBlockLongerThanTheFirst()
+		{
+			string path = StatsFile.Write(
+				StatsFile.Class("Scout", "iNumberOfKills=12", "iNumberOfKills=5"),
+				StatsFile.Class("Spy", "iNumberOfKills=20", "iNumberOfKills=8,iBackstabs=3"));
+			using (FormHarness h = new FormHarness())
+			{
+				h.Call("parseFile", path);
+
+				Assert.Contains("File parsed Successfully.", h.Status);
+				Assert.Equal(new[] { "Kills:|12|5", "Kills:|20|8" }, h.Rows("listViewStats"));
+			}
+		}
 	}
 }
