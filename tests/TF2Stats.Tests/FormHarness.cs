@@ -52,6 +52,15 @@ namespace TF2Stats.Tests
 			return typeof(frmTF2Stats).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, args);
 		}
 
+		/// <summary>
+		/// What the Load button does once its dialog returns the file.
+		/// </summary>
+		public void Load(string path)
+		{
+			typeof(frmTF2Stats).GetField("possibleSteamLoc", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Form, path);
+			Call("parseFile", path);
+		}
+
 		public string Status
 		{
 			get { return Get<ToolStripStatusLabel>("toolStripStatusLabel").Text; }
