@@ -273,7 +273,7 @@ namespace TF2Stats
 				try
 				{
 					// Open the file for traversing.
-					fStream = File.Open(fileName, FileMode.Open);
+					fStream = File.Open(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 				
 					// Open a reader to read in the stream
 					StreamReader sReader = new StreamReader(fStream);

@@ -50,6 +50,14 @@ namespace TF2Stats.Tests
 				Assert.Equal(4, h.Rows("listViewStats").Length);
 				Assert.Equal(2, h.Rows("listViewRecords").Length);
 				Assert.True(h.Get<ToolStripButton>("toolStripButtonReLoad").Enabled);
+
+				// The game may hold the file open for writing while it is read.
+				string held = TwoClasses();
+				using (new FileStream(held, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite))
+				{
+					h.Load(held);
+				}
+				Assert.Contains("File parsed Successfully.", h.Status);
 			}
 		}
 
