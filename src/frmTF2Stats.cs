@@ -84,7 +84,7 @@ namespace TF2Stats
 		/// <summary>
 		/// Struct for storing the total and average of an attribute.
 		/// </summary>
-		struct attRibuteSummary
+		struct AttributeSummary
 		{
 			public int total;
 			public int average;
@@ -759,7 +759,7 @@ namespace TF2Stats
 					else if ((ListTypes)toolStripComboBox1.SelectedItem == ListTypes.Attribute)
 					{
 						listViewStats.View = View.Details;
-						Dictionary<string, attRibuteSummary> attributes = new Dictionary<string, attRibuteSummary>();
+						Dictionary<string, AttributeSummary> attributes = new Dictionary<string, AttributeSummary>();
 
 						// Show typing based on attribute type (e.g. playtime for all types)
 						foreach (KeyValuePair<string, Dictionary<string, List<ClassAttribute>>> kvClass in classDictionary)
@@ -772,7 +772,7 @@ namespace TF2Stats
 									{
 										if (attributes.ContainsKey(classAttribute.desc))
 										{
-											attRibuteSummary ats = attributes[classAttribute.desc];
+											AttributeSummary ats = attributes[classAttribute.desc];
 											// Zero values are added to the total but are skipped
 											// for the average.
 											if (int.Parse(classAttribute.value) > 0)
@@ -795,7 +795,7 @@ namespace TF2Stats
 										}
 										else
 										{
-											attRibuteSummary ats = new attRibuteSummary();
+											AttributeSummary ats = new AttributeSummary();
 											ats.total = int.Parse(classAttribute.value);
 											// The first class seeds both total and average, even
 											// when its value is zero.
@@ -811,7 +811,7 @@ namespace TF2Stats
 						listViewStats.Columns.Add("Total");
 						listViewStats.Columns.Add("Avg");
 
-						foreach (KeyValuePair<string, attRibuteSummary> kv in attributes)
+						foreach (KeyValuePair<string, AttributeSummary> kv in attributes)
 						{
 							ListViewGroup attributeGroup = new ListViewGroup(kv.Key, kv.Key);
 							listViewStats.Groups.Add(attributeGroup);
