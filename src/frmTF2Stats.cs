@@ -163,8 +163,7 @@ namespace TF2Stats
 
 		private void setupTrayIcon()
 		{
-			Icon appicon = Resources.tf2icon;
-			appIcon.Icon = appicon;
+			appIcon.Icon = Resources.tf2icon;
 		    appIcon.Text = "TF2 Stats";
 			appIcon.Visible = true;
 
@@ -436,14 +435,14 @@ namespace TF2Stats
 										// throwing on this data.
 										if (int.TryParse(lineSplit[2], out result) == true)
 										{
-											ca = new ClassAttribute(lineSplit[0].ToString(),
-											lineSplit[1].ToString(),
-											lineSplit[2].ToString());
+											ca = new ClassAttribute(lineSplit[0],
+											lineSplit[1],
+											lineSplit[2]);
 										}
 										else
 										{
-											ca = new ClassAttribute(lineSplit[0].ToString(),
-											lineSplit[1].ToString(),
+											ca = new ClassAttribute(lineSplit[0],
+											lineSplit[1],
 											"0");// Values that are not numbers count as zero.
 										}
 
@@ -464,7 +463,7 @@ namespace TF2Stats
 					{
 						toolStripStatusLabel.Text = formatStatusLabel("Unable To Parse File.  Unexpected File Format.");
 						classDictionary.Clear();
-						cAttributes.Clear();;
+						cAttributes.Clear();
 					}
 					else
 					{
@@ -486,7 +485,7 @@ namespace TF2Stats
 				{
 					// Any read or parse error is shown in the status bar and the data is cleared.
 					// parsedOK stays false.
-					toolStripStatusLabel.Text = formatStatusLabel(ex.Message.ToString());
+					toolStripStatusLabel.Text = formatStatusLabel(ex.Message);
 					classDictionary.Clear();
 				}
 				finally
@@ -946,8 +945,7 @@ namespace TF2Stats
 								// if we have a max value, format the output accordingly
 								if (max != 0)
 								{
-									ListViewItem.ListViewSubItem tmpItem = lItem.SubItems[pos];
-									tmpItem.ForeColor = Color.Red;
+									lItem.SubItems[pos].ForeColor = Color.Red;
 								}
 
 								// Add the item to the list
@@ -1142,7 +1140,7 @@ namespace TF2Stats
 				string[] dirs = Directory.GetDirectories(steamPath, "*@*");
 				if (dirs.Length > 0)
 				{
-					retval = dirs[0].ToString();
+					retval = dirs[0];
 					string retval2 = Path.Combine(retval, "team fortress 2");
 					if (Directory.Exists(retval2))
 					{
@@ -1309,7 +1307,7 @@ namespace TF2Stats
 
 		private void checkBoxReload_MouseHover(object sender, EventArgs e)
 		{
-			toolTip1.Show(String.Format("Periodically checks if the last loaded Stats file has changed, and reloads it if necessary."), checkBoxReload);
+			toolTip1.Show("Periodically checks if the last loaded Stats file has changed, and reloads it if necessary.", checkBoxReload);
 		}
 		#endregion
 
