@@ -972,7 +972,7 @@ namespace TF2Stats
 		/// <param name="directory"></param>
 		private void setFileDirectory(string directory)
 		{
-			openFileDialog1.InitialDirectory = possibleSteamLoc;
+			openFileDialog1.InitialDirectory = directory;
 		}
 
 		/// <summary>
